@@ -15,19 +15,19 @@ namespace Target.Properties
                 if (m_Value == null)
                 {
                     Monitor.Enter(m_SyncObject);
-                    // Checked again under the lock because another thread may have created the
-                    // instance between the first check and acquiring the lock, which would
-                    // otherwise replace it.
-                    if (m_Value == null)
+                    try
                     {
-                        try
+                        // Checked again under the lock because another thread may have created the
+                        // instance between the first check and acquiring the lock, which would
+                        // otherwise replace it.
+                        if (m_Value == null)
                         {
                             m_Value = new Settings();
                         }
-                        finally
-                        {
-                            Monitor.Exit(m_SyncObject);
-                        }
+                    }
+                    finally
+                    {
+                        Monitor.Exit(m_SyncObject);
                     }
                 }
 
