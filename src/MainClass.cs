@@ -33,7 +33,7 @@ namespace Target
             t.Name = "My New Thread Name";
 
             int cadIntVal = CheckStaticInt(MyStaticInt);
-            int returnedVal = CheckInt(5);
+            int returnedVal = CheckInt(MyConstInt);
             string returnedString = CheckString("mystringvalue");
             object returnedObject = CheckBoxing(1);
             string[] originalArray = new string[] { "Moe", "Larry", "Curly" };
