@@ -32,7 +32,7 @@ namespace Target
             // InvalidOperationException.
             t.Name = "My New Thread Name";
 
-            int cadIntVal = CheckStaticInt(MyStaticInt);
+            int returnedStaticVal = CheckStaticInt(MyStaticInt);
             int returnedVal = CheckInt(MyConstInt);
             string returnedString = CheckString("mystringvalue");
             object returnedObject = CheckBoxing(1);
@@ -76,16 +76,16 @@ namespace Target
         }
         private static string[] CheckSzArray(string[] array)
         {
-            string[] cardinalDirections = new string[array.Length];
-            int cdIndex = array.Length - 1;
+            string[] reversedArray = new string[array.Length];
+            int reversedIndex = array.Length - 1;
             // Element i goes to index Length - 1 - i, so { "Moe", "Larry", "Curly" } becomes {
             // "Curly", "Larry", "Moe" }; an empty array yields an empty array.
             for (int i = 0; i < array.Length; i++)
             {
-                cardinalDirections[cdIndex] = array[i];
-                cdIndex--;
+                reversedArray[reversedIndex] = array[i];
+                reversedIndex--;
             }
-            return cardinalDirections;
+            return reversedArray;
         }
     }
 
